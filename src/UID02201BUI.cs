@@ -89,9 +89,8 @@ namespace Ixlelin.UserPanel
 		            _XEventArgs.Data["LOOKUP_DATA"]		  = _UID02201BV.ZZLookup;
 		            _XEventArgs.Data["LOOKUP_COLUMN_NAME"]	  = "ITEM_NO";
 		            _UID02201BV.ZZPanels["UID02201B", "lookup"] = _UID02201BV.ZZLookup;
-		            // Stores the lookup text, not "ITEM_NO", under "column"; after ACTIVETAB this
-		            // becomes ZZWebOption, and the next lookup uses it as a column name.
-		            _UID02201BV.ZZPanels["UID02201B", "column"] = _UID02201BV.ZZLookup;
+		            // Stores the (empty) option under "column", so ACTIVETAB restores the ITEM_NO lookup.
+		            _UID02201BV.ZZPanels["UID02201B", "column"] = _UID02201BV.ZZWebOption;
 		        }
             }
             else if (cDefined_Code == "PICKUP")

@@ -730,18 +730,17 @@ namespace Ixlelin.UserPanel
             AComponent aWeb;
             foreach (VContexts vc in CDF.ZZCDFS)
             {
-                // Control type for a custom field: the date test reads CDF_TP_CODE, while the
-                // check-box and float tests read CDF_CODE. Anything that matches none of these
-                // becomes a plain text box.
+                // Control type for a custom field from its CDF_TP_CODE: D date, L check box,
+                // N float. Anything that matches none of these becomes a plain text box.
                 if (vc.getValue("CDF_TP_CODE") == "D")
                 {
                     aWeb = new WebDateBox();
                 }
-                else if (vc.getValue("CDF_CODE") == "L")
+                else if (vc.getValue("CDF_TP_CODE") == "L")
                 {
                     aWeb = new WebCheckBox();
                 }
-				else if (vc.getValue("CDF_CODE") == "N")
+				else if (vc.getValue("CDF_TP_CODE") == "N")
 				{
 					aWeb = new WebFloatBox();
 				}
