@@ -297,9 +297,10 @@ namespace Dot.StreamObject
             return RetrieveEntitys(objCriteria).FirstOrDefault();
         }
 
-        private string KeyClause(EntityObject objEntity, List<KeyValuePair<PropertyInfo, AttributeMapping>> objMappings, List<object> objValues)
+        private string KeyClause(EntityObject objEntity, List<KeyValuePair<PropertyInfo, AttributeMapping>> objMappings, List<object> objValues,
+            List<string> objKeys = null)
         {
-            List<string> objKeys = KeyColumns(objMappings[0].Value.TableName);
+            objKeys = objKeys ?? KeyColumns(objMappings[0].Value.TableName);
             return string.Join(" AND ", objMappings.Where(m => objKeys.Contains(m.Value.ColumnName))
                 .Select(m => m.Value.ColumnName + " = " + Parameter(objValues, m.Key.GetValue(objEntity, null))));
         }
@@ -330,7 +331,7 @@ namespace Dot.StreamObject
                 List<string> objKeys = KeyColumns(cTable);
                 string cSet = string.Join(", ", objMappings.Where(m => !objKeys.Contains(m.Value.ColumnName))
                     .Select(m => m.Value.ColumnName + " = " + Parameter(objValues, m.Key.GetValue(objEntity, null))));
-                Execute("UPDATE " + cTable + " SET " + cSet + " WHERE " + KeyClause(objEntity, objMappings, objValues), objValues);
+                Execute("UPDATE " + cTable + " SET " + cSet + " WHERE " + KeyClause(objEntity, objMappings, objValues, objKeys), objValues);
             }
             else
             {
