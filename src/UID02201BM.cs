@@ -252,7 +252,7 @@ namespace Ixlelin.UserPanel {
 
             QueryRows objRows = new QueryRows(Trans);
             objRows.CommandText = oZZQLite.SQLStatement;
-            objRows.Top = 10;
+            objRows.Top = objSQLStatement.Restrict;
             objRows.Open();
             
             Wxf objWxf = new Wxf();
@@ -614,6 +614,7 @@ namespace Ixlelin.UserPanel {
             objRetrieveEntity = new CriteriaRetrieve(typeof(DIMTBLMEntity));
             objCondition = objRetrieveEntity.NewCondition();
             objCondition.Equals("ITEM_NO", _Entity.ITEM_NO);
+            _DataPermission.TABLE_NAME = "DIMTBLM";
             _DataPermission.UpdateCondition(objCondition);
             EntityObject entity = Trans.RetrieveEntity(objRetrieveEntity);
             if (entity != null) {

@@ -305,13 +305,15 @@ namespace Ixlelin.UserPanel
             }
             catch (Exception oException)
             {
+                _UID02201BV.Exceptions.Add(new LogisticException("UID02201B", oException.GetType().Name, oException.Message));
                 ZZTrace.Error(ZFILE_NAME, oException);
                 try
                 {
                     Trans.RollBack();
                 }
-                catch (Exception )
+                catch (Exception oException_RollBack)
                 {
+                    ZZTrace.Error(ZFILE_NAME, oException_RollBack);
                 }
             }
             finally

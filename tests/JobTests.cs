@@ -133,6 +133,10 @@ namespace UserPanel.Tests
             Assert.Equal("0.001|0.008|ADMIN|HQ|SALES|TW|50|1", s.Sql("SELECT INN_CBM || '|' || CTN_CBM || '|' || ZADD_USER || '|' || ZSECURITY_CODE1 || '|' "
                 + "|| ZSECURITY_CODE2 || '|' || ZSECURITY_CODE3 || '|' || ZSECURITY_RIGHT || '|' || (ZADD_DATE > '2000') FROM DIMTBLM"));
             Assert.Contains("ADMIN</span>", cHtml);
+            // A failure outside the rules (a volume too large for a decimal) is shown, and nothing is written.
+            cHtml = s.Add("B2001", "CM", 1000000000000);
+            Assert.StartsWith("UID02201B: OverflowException", Screen.Errors(cHtml));
+            Assert.Equal("A1001", s.Sql("SELECT group_concat(ITEM_NO) FROM DIMTBLM"));
         }
 
         [Fact]
@@ -182,6 +186,9 @@ namespace UserPanel.Tests
             s.Add("B2001", "INCH", 10);
             s.Add("C3001", "MM", 10);
             Assert.Equal(new[] { "A1001 " + B64("ITEM_NO=A1001"), "C3001 " + B64("ITEM_NO=C3001") }, s.Search("DIMTBLM.UOD_CODE", "MM"));
+            // A caller asking for more than ten rows gets them all.
+            s.Sql(string.Concat(Enumerable.Range(1, 12).Select(i => "INSERT INTO DIMTBLM (ITEM_NO) VALUES ('X" + i.ToString("00") + "');")));
+            Assert.Equal(15, s.Search(20).Length);
         }
     }
 }

@@ -75,7 +75,13 @@ namespace UserPanel.Tests
         /// <summary>UID02201BM.Search with filters T1/V1, T2/V2, ...: its exceptions, then "ITEM_NO PK_DATA" a row.</summary>
         public string[] Search(params string[] cFilters)
         {
-            return SiteHost.Value.Search(cFilters);
+            return SiteHost.Value.Search(10, cFilters);
+        }
+
+        /// <summary>UID02201BM.Search for at most nTop rows (and one more), with no filter.</summary>
+        public string[] Search(int nTop)
+        {
+            return SiteHost.Value.Search(nTop, new string[0]);
         }
 
         public static string Field(string cHtml, string cName)
@@ -117,7 +123,7 @@ namespace UserPanel.Tests
         }
 
         /// <summary>UID02201BM.Search as a caller runs it: context, live block, logon id, Initialize.</summary>
-        public string[] Search(string[] cFilters)
+        public string[] Search(int nTop, string[] cFilters)
         {
             UID02201BM objLogic = new UID02201BM();
             objLogic.Trans = new Dot.StreamObject.StreamContext(Ixlelin.Framework.Util.ZZGeneral.DbName());
@@ -125,7 +131,7 @@ namespace UserPanel.Tests
             objLogic.ZZLOGON_ID = "ADMIN";
             objLogic.Initialize();
             XEventArgs objArgs = new XEventArgs();
-            objArgs.Top = 10;
+            objArgs.Top = nTop;
             for (int i = 0; i < cFilters.Length; i += 2)
             {
                 objArgs.Data["T" + (i / 2 + 1)] = cFilters[i];
